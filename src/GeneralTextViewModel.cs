@@ -41,7 +41,9 @@ namespace ProjectorClient.ViewModels
 
         protected override void LoadLayout(string path)
         {
-            var xmlDocument = XDocument.Load(new StreamReader(path));
+            XDocument xmlDocument;
+            using (var reader = new StreamReader(path))
+                xmlDocument = XDocument.Load(reader);
             var layout = xmlDocument.Root.Elements().FirstOrDefault(x => x.Name == "GeneralText");
 
             // double.Parse uses the current culture, so the decimal separator in layout.xml must

@@ -38,6 +38,7 @@ namespace ProjectorClient.ViewModels
 
         /// <summary>
         /// File format: a title line, then one "number,name,country[,place]" line per competitor.
+        /// Blank lines are skipped.
         /// </summary>
         protected override void LoadData()
         {
@@ -45,32 +46,35 @@ namespace ProjectorClient.ViewModels
             if (!File.Exists(file))
                 return;
 
-            var reader = new StreamReader(file);
-
-            Title = reader.ReadLine();
-
-            while (!reader.EndOfStream)
+            using (var reader = new StreamReader(file))
             {
-                var line = reader.ReadLine();
-                var data = line.Split(new[] { ',' });
+                Title = reader.ReadLine();
 
-                var couple = new Qualified(data);
+                while (!reader.EndOfStream)
+                {
+                    var line = reader.ReadLine();
+                    if (string.IsNullOrWhiteSpace(line))
+                        continue;
+                    var data = line.Split(new[] { ',' });
 
-                // The first competitor is appended. Each later one with an unseen Number goes to
-                // the front, and duplicates are skipped. Lines A, B, C therefore show as C, B, A,
-                // with the latest addition on top.
-                if(!Qualifieds.Any(q => q.Number == couple.Number )&& Qualifieds.Any())
-                    Qualifieds.Insert(0, couple);
-                else if(!Qualifieds.Any())
-                    Qualifieds.Add(couple);
+                    var couple = new Qualified(data);
+
+                    // The first competitor is appended. Each later one with an unseen Number goes to
+                    // the front, and duplicates are skipped. Lines A, B, C therefore show as C, B, A,
+                    // with the latest addition on top.
+                    if(!Qualifieds.Any(q => q.Number == couple.Number )&& Qualifieds.Any())
+                        Qualifieds.Insert(0, couple);
+                    else if(!Qualifieds.Any())
+                        Qualifieds.Add(couple);
+                }
             }
-
-            reader.Close();
         }
 
         protected override void LoadLayout(string path)
         {
-            var xmlDocument = XDocument.Load(new StreamReader(path));
+            XDocument xmlDocument;
+            using (var reader = new StreamReader(path))
+                xmlDocument = XDocument.Load(reader);
             var layout = xmlDocument.Root.Elements().FirstOrDefault(x => x.Name == "PricePresentation");
 
             Height = double.Parse(layout.Attributes("Height").First().Value);

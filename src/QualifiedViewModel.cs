@@ -25,7 +25,7 @@ namespace ProjectorClient.ViewModels
 
         /// <summary>
         /// File format: the first line is the qualifying target, shown as "Qualified for
-        /// &lt;line&gt;". Each remaining line is one competitor.
+        /// &lt;line&gt;". Each remaining line is one competitor; blank lines are skipped.
         /// </summary>
         protected override void LoadData()
         {
@@ -33,30 +33,33 @@ namespace ProjectorClient.ViewModels
             if (!File.Exists(file))
                 return;
 
-            var reader = new StreamReader(file);
-            
-            Title = "Qualified for " + reader.ReadLine();
-
-            while (!reader.EndOfStream)
+            using (var reader = new StreamReader(file))
             {
-                var line = reader.ReadLine();
-                // Splitting on every comma means a name containing a comma shifts the later
-                // fields.
-                var data = line.Split(new[] { ',' });
+                Title = "Qualified for " + reader.ReadLine();
 
-                var qualified = new Qualified(data);
-                // Rows are kept in file order with no duplicate check, unlike the prize
-                // presentation.
-                Qualifieds.Add(qualified);
+                while (!reader.EndOfStream)
+                {
+                    var line = reader.ReadLine();
+                    if (string.IsNullOrWhiteSpace(line))
+                        continue;
+                    // Splitting on every comma means a name containing a comma shifts the later
+                    // fields.
+                    var data = line.Split(new[] { ',' });
+
+                    var qualified = new Qualified(data);
+                    // Rows are kept in file order with no duplicate check, unlike the prize
+                    // presentation.
+                    Qualifieds.Add(qualified);
+                }
             }
-
-            reader.Close();
 
         }
 
         protected override void LoadLayout(string path)
         {
-            var xmlDocument = XDocument.Load(new StreamReader(path));
+            XDocument xmlDocument;
+            using (var reader = new StreamReader(path))
+                xmlDocument = XDocument.Load(reader);
             var layout = xmlDocument.Root.Elements().FirstOrDefault(x => x.Name == "Qualified");
 
             Height = double.Parse(layout.Attributes("Height").First().Value);

@@ -34,7 +34,9 @@ namespace ProjectorClient.ViewModels
 
         protected override void LoadLayout(string path)
         {
-            var xmlDocument = XDocument.Load(new StreamReader(path));
+            XDocument xmlDocument;
+            using (var reader = new StreamReader(path))
+                xmlDocument = XDocument.Load(reader);
             var layout = xmlDocument.Root.Elements().FirstOrDefault(x => x.Name == "Round");
 
             Height = double.Parse(layout.Attributes("Height").First().Value);
